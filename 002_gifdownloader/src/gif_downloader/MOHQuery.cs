@@ -1,0 +1,144 @@
+using System;
+using System.Text;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace gif_downloader
+{
+	class MOHQuery
+	{
+		public static string queryServer(string StrServerIP,int port,int timeout,string command)
+		{
+            if (StrServerIP == null || command == null || StrServerIP == "" ||  command == "")
+            {
+                MessageBox.Show("No IP Specified");
+                return "";
+            }
+
+			string response = null;
+			try
+			{
+				IPAddress ServerIP=IPAddress.Parse(StrServerIP);
+				Socket s=new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
+				IPEndPoint serverEndPoint=new IPEndPoint(ServerIP,port);
+				s.Connect(serverEndPoint);
+
+				byte[] qry = QueryUtil.MakeOOB(command);
+				s.Send(qry,qry.Length,SocketFlags.None);
+
+				
+				s.Blocking = false;
+
+				byte[] reply = new byte[s.ReceiveBufferSize];
+
+				
+				s.DontFragment = true;
+			
+				int count = 0;
+				bool timedOut = true;
+				bool received = false;
+
+				do
+				{
+					count++;
+					if(s.Available > 0)
+					{
+						s.Receive(reply);
+						received = true;
+						break;
+					}
+					Thread.Sleep(0);
+				}
+				while ( count != timeout );
+				if (!received)
+				{
+					System.Console.Out.WriteLine("TimeOut");
+					timedOut = false;
+				}
+
+				s.Close();
+
+				if (timedOut) 
+				{
+					response = Encoding.ASCII.GetString(reply);
+				}
+				else 
+					System.Console.Out.WriteLine("Socket Timed out");
+
+			}
+			catch
+			{
+			}
+            return response;
+
+		}
+        public static string GsQueryStatus(string ip)
+        {
+            string response = "";
+        //Setup port and timeout
+            int port = 12300;
+            int timeout = 15000;
+    
+            try
+            {
+                IPAddress ip_Server=IPAddress.Parse(ip);
+                Socket s=new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
+                IPEndPoint Server_EndPoint=new IPEndPoint(ip_Server,port);
+                s.Connect(Server_EndPoint);
+                byte[] qry = Encoding.ASCII.GetBytes("\\info\\");
+                s.Send(qry,qry.Length,SocketFlags.None);
+                s.Blocking = false;
+                byte[] reply = new byte[500];
+                s.DontFragment = true;
+                int count = 0;
+                bool timedOut = true;
+                bool received = false;
+                do
+                {
+                    count++;
+                    if(s.Available > 0)
+                    {
+                        s.Receive(reply);
+                        received = true;
+                        break;
+                    }
+                    Thread.Sleep(0);
+                }
+                while ( count != timeout );
+                if (!received)
+                {
+                    System.Console.Out.WriteLine("TimeOut");
+                    timedOut = false;
+                }
+                s.Close();
+                if (timedOut) 
+                {
+                    response = Encoding.ASCII.GetString(reply);
+                }
+                else 
+                    System.Console.Out.WriteLine("Socket Timed out");
+
+            }
+            catch
+            {
+            }
+            return response;
+        }
+	}
+    public class QueryUtil
+    {
+        public static byte[] MakeOOB(string command)
+        {
+            byte[] oob=System.Text.Encoding.ASCII.GetBytes("xxxxx"+command+" xx");
+            byte FFFFFFFF = 255;
+			for(int i=0;i<4;++i)
+				oob[i]=FFFFFFFF;
+            oob[4] = 2;
+            oob[oob.Length-2]=10;
+			oob[oob.Length-1]=0;
+			return oob;
+        }
+    }
+}
