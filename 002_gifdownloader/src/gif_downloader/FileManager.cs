@@ -71,7 +71,7 @@ namespace gif_downloader
         }
         public static ArrayList GetDownloadlist(string svmaplist)
         {
-            ArrayList Mapslist = gif_downloader.GetStatus.ServerManager.ParseMaplist(svmaplist);
+            ArrayList Mapslist = GetStatus.ServerManager.ParseMaplist(svmaplist);
             ArrayList dlmaps = new ArrayList();
             string _Currentdir = ProgramUtil.MOHPath() + @"\main\";
             foreach (string emapnames in Mapslist)
@@ -93,7 +93,7 @@ namespace gif_downloader
         }
         public static ArrayList NeededMapFiles(string svmaplist)
         {
-            ArrayList Mapslist = gif_downloader.GetStatus.ServerManager.ParseMaplist(svmaplist);
+            ArrayList Mapslist = GetStatus.ServerManager.ParseMaplist(svmaplist);
             ArrayList dlmaps = new ArrayList();
             string _Currentdir = ProgramUtil.MOHPath() + @"\main\";
             foreach (string emapnames in Mapslist)
@@ -118,7 +118,7 @@ namespace gif_downloader
         }
         public static void Download(string svmaplist)
         {
-            ArrayList Mapslist = gif_downloader.GetStatus.ServerManager.ParseMaplist(svmaplist);
+            ArrayList Mapslist = GetStatus.ServerManager.ParseMaplist(svmaplist);
             foreach (string emapnames in Mapslist)
             {
                 if (gif_downloader.FileManager.IsCustom(emapnames))
