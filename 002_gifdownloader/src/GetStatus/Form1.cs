@@ -1125,8 +1125,9 @@ namespace GetStatus
 			ArrayList serverList;
 			int count = 0;
 			serverList = MasterList.GetServerList();	
-			// Both query threads run this loop over the same startindex_1 and queried fields, so
-			// between them the list is walked from one shared position. Each thread fetches its
+			// Both query threads run this loop over the same startindex_1 and queried fields. Each
+			// takes its index and moves startindex_1 on in one step, so every server is queried
+			// once between them, even one whose port fails to parse. Each thread fetches its
 			// own copy of the server list, and the progress maximum came from an earlier fetch, so
 			// the counts agree only while the master list is unchanged.
 			while(startindex_1 < serverList.Count)
@@ -1135,7 +1136,7 @@ namespace GetStatus
 				{
 					string ip = "";
 					int port = 0;
-					Server s = (Server) serverList[startindex_1];
+					Server s = (Server) serverList[Interlocked.Increment(ref startindex_1) - 1];
 					ip = s.IP;
 					port = int.Parse(s.Port);
 					GetServer(ip, port);
@@ -1144,7 +1145,6 @@ namespace GetStatus
 					SetText("Querying Servers - " + queried  + "/" + serverList.Count);
 					IncrementBar();
 					Thread.Sleep(20);
-					startindex_1++;
 					// count runs 0..200 and the call that finds 200 resets it, so each thread
 					// pauses 5 s after every 201 queries. Example: one thread querying 1000
 					// servers spends 20 s in the 20 ms sleeps plus four pauses (after 201, 402,

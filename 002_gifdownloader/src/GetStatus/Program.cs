@@ -47,6 +47,7 @@ namespace GetStatus
             {
                 Process.Start(Application.StartupPath + "\\AppUpdate.exe", globalIP + ":" + globalPort.ToString());
                 Application.Exit();
+                return;
             }
 
 
