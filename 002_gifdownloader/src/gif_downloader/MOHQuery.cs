@@ -37,6 +37,7 @@ namespace gif_downloader
 				s.DontFragment = true;
 			
 				int count = 0;
+				int length = 0;
 				bool timedOut = true;
 				bool received = false;
 
@@ -45,7 +46,7 @@ namespace gif_downloader
 					count++;
 					if(s.Available > 0)
 					{
-						s.Receive(reply);
+						length = s.Receive(reply);
 						received = true;
 						break;
 					}
@@ -62,7 +63,7 @@ namespace gif_downloader
 
 				if (timedOut) 
 				{
-					response = Encoding.ASCII.GetString(reply);
+					response = Encoding.ASCII.GetString(reply, 0, length);
 				}
 				else 
 					System.Console.Out.WriteLine("Socket Timed out");
