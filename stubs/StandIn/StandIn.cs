@@ -115,9 +115,9 @@ namespace StandIn
         {
             string ase = Path.Combine(install, "ASE");
             string xfire = Path.Combine(install, "Xfire");
-            Registry.SetValue("HKEY_CURRENT_USER\\Software\\2015\\MOHAA", "basepath", install);
-            Registry.SetValue("HKEY_CURRENT_USER\\Software\\UDP Soft\\The All-Seeing Eye\\Settings", "CurrentProfile", ase + "\\default.plr");
-            Registry.SetValue("HKEY_LOCAL_MACHINE\\Software\\Xfire", "", xfire);
+            SetValue(Registry.CurrentUser, "Software\\2015\\MOHAA", "basepath", install);
+            SetValue(Registry.CurrentUser, "Software\\UDP Soft\\The All-Seeing Eye\\Settings", "CurrentProfile", ase + "\\default.plr");
+            SetValue(Registry.LocalMachine, "Software\\Xfire", "", xfire);
             Directory.CreateDirectory(Path.Combine(install, "main"));
             WriteWhenAbsent(ase, "default.plr", "[Game.mohaa]\r\nExe=\"MOHAA.EXE\"\"\r\n");
             WriteWhenAbsent(ase, "filters.txt", "Game: mohaa\r\nExeName: MOHAA.EXE\r\n"
@@ -125,6 +125,16 @@ namespace StandIn
             WriteWhenAbsent(xfire, "xfire_games.ini", "[MOHAA]\r\nLauncherExe=MOHAA.exe\r\n"
                 + "LauncherNetworkArgs=%UA_LAUNCHER_PASSWORD_ARGS% +connect %UA_GAME_HOST_NAME%:%UA_GAME_HOST_PORT%\r\n"
                 + "Launch=%UA_LAUNCHER_EXE_PATH% +set cl_playintro 0 %UA_LAUNCHER_EXTRA_ARGS% %UA_LAUNCHER_NETWORK_ARGS%\r\n");
+        }
+
+        static void SetValue(RegistryKey root, string key, string name, string value)
+        {
+            using (RegistryKey handle = root.CreateSubKey(key))
+            {
+                handle.SetValue(name, value);
+                // Mono writes its registry files a few seconds later unless flushed.
+                handle.Flush();
+            }
         }
 
         static void WriteWhenAbsent(string folder, string name, string text)
