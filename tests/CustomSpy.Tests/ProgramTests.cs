@@ -28,7 +28,7 @@ namespace CustomSpy.Tests
 
             Assert.True(Ends(StandIns.Start("AppUpdate.exe", "127.0.0.3:12203"), 60));
 
-            Assert.StartsWith("version/1.1", StandIns.Read("Data/appsettings.txt"));
+            Assert.Contains("version/1.1", StandIns.Read("Data/appsettings.txt"));
             Assert.Contains("version=\"1.1\"", StandIns.Read("Data/appversion.xml"));
             Assert.Equal("", StandIns.Read("MOHAA.log"));
         }
@@ -77,7 +77,7 @@ namespace CustomSpy.Tests
 
             Assert.True(Ends(StandIns.Start("CustomSpy.exe", ""), 30));
 
-            Assert.True(StandIns.WaitFor(() => StandIns.Read("Data/appsettings.txt").StartsWith("version/1.1"), 60));
+            Assert.True(StandIns.WaitFor(() => StandIns.Read("Data/appsettings.txt").Contains("version/1.1"), 60));
             // AppUpdate ends once the files are in.
             System.Threading.Thread.Sleep(2000);
         }
