@@ -6,7 +6,6 @@
 // leave: the registry values, the game's main folder and the browsers' settings files.
 // Usage: mono StandIn.exe <install folder> <web folder>
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;

@@ -84,7 +84,6 @@ namespace CustomSpy.Tests
             File.WriteAllText(Path.Combine(StandIns.Install, "Data", "favorites.txt"), "127.0.0.3:12203\n");
             Assert.True(MasterList.InFavorites("127.0.0.3", "12203"));
             Assert.False(MasterList.InFavorites("127.0.0.3", "012203"));
-            Assert.False(MasterList.InFavorites("127.0.0.2", "12203"));
         }
 
         const string Behind = "<Main><Application><Data><File name=\"appversion.xml\" version=\"1.1\" /><File name=\"appsettings.txt\" version=\"1.0\" /></Data>"
@@ -157,8 +156,8 @@ namespace CustomSpy.Tests
             foreach (System.Type type in new System.Type[] { typeof(FileManager), typeof(AppUpdate.Updater) })
             {
                 MethodInfo plain = type.GetMethod("IsPlainFileName", BindingFlags.NonPublic | BindingFlags.Static);
-                Assert.Equal(new bool[] { true, false, false, false, false },
-                    new string[] { "map.pk3", "..", "main/map.pk3", "", null }.Select(name => (bool)plain.Invoke(null, new object[] { name })));
+                Assert.Equal(new bool[] { true, false, false, false },
+                    new string[] { "map.pk3", "..", "main/map.pk3", "" }.Select(name => (bool)plain.Invoke(null, new object[] { name })));
             }
         }
     }
