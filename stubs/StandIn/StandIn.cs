@@ -227,15 +227,19 @@ namespace StandIn
                         string[] command = Encoding.ASCII.GetString(packet, 5, packet.Length - 5).Split('\n', '\0')[0].Trim().Split(new char[] { ' ' }, 3);
                         if (command[0] == "getstatus")
                         {
-                            reply = "\xFF\xFF\xFF\xFF\x01" + server.Status();
+                            reply = server.Status();
                         }
                         else if (command[0] == "getInfo")
                         {
-                            reply = "\xFF\xFF\xFF\xFF\x01" + server.GetInfo();
+                            reply = server.GetInfo();
                         }
                         else if (command[0] == "rcon" && command.Length == 3)
                         {
-                            reply = "\xFF\xFF\xFF\xFF\x01" + server.Rcon(command[1], command[2]);
+                            reply = server.Rcon(command[1], command[2]);
+                        }
+                        if (reply != null)
+                        {
+                            reply = "\xFF\xFF\xFF\xFF\x01" + reply;
                         }
                     }
                     if (reply != null)
@@ -255,8 +259,7 @@ namespace StandIn
         {
             StreamReader reader = new StreamReader(stream, Encoding.ASCII);
             string[] request = reader.ReadLine().Split(' ');
-            string header;
-            while (!string.IsNullOrEmpty(header = reader.ReadLine()))
+            while (!string.IsNullOrEmpty(reader.ReadLine()))
             {
             }
             Uri url = new Uri(new Uri("http://localhost/"), request[1]);
