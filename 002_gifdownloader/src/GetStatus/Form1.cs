@@ -916,7 +916,7 @@ namespace GetStatus
 	        {
 	            AddServCallback d = new 
 	                AddServCallback(AddServer);
-	            this.Invoke(d, new object[] {response, ip});
+	            this.lvServers.Invoke(d, new object[] {response, ip});
 	        } else
 	        {
 			MohServer serv = ServerManager.ParseGsInfo(response);
@@ -999,7 +999,7 @@ namespace GetStatus
 	        {
 	            IncrementBarCallback c = new 
 	                IncrementBarCallback(IncrementBar);
-	            this.Invoke(c, new object[] { });
+	            this.progressBar1.Invoke(c, new object[] { });
 	        } else
 	        {
 	        progressBar1.Increment(1);
@@ -1014,7 +1014,7 @@ namespace GetStatus
 	        if (this.Inque.InvokeRequired)
 	        {	
 	            SetTextCallback d = new SetTextCallback(SetText);
-	            this.Invoke(d, new object[] { text });
+	            this.Inque.Invoke(d, new object[] { text });
 	        }
 	        else
 	        {
@@ -1034,7 +1034,7 @@ namespace GetStatus
 	        {	
 	            RefreshCallback d = new 
 	                RefreshCallback(RefreshList);
-	            this.Invoke(d, new object[] { });
+	            this.lvServers.Invoke(d, new object[] { });
 	        }
 	        else
 	        {
