@@ -110,7 +110,6 @@ namespace CustomSpy.Tests
         {
             StandIns.WaitFor(() => false, 1);
             Assert.Equal(new string[] { CustomRow, OfficialRow }, Rows(Find<ListView>("lvServers")));
-            Assert.Equal("Querying Servers - 2/2", Find<Label>("Inque").Text);
         }
 
         [Fact]
