@@ -11,10 +11,12 @@ using Xunit;
 namespace CustomSpy.Tests
 {
     /// <summary>
-    /// The browser window, opened as Program opens it, driven through its named controls.
+    /// The browser window, opened as Program opens it, driven through its named controls. Each
+    /// test's window stays open, as the program's does: a query thread can still run when a test
+    /// ends (seen under Mono), and it ends on that window.
     /// </summary>
     [Collection("StandIns")]
-    public class BrowserTests : IDisposable
+    public class BrowserTests
     {
         readonly Form1 form;
         static string Favorites
@@ -29,12 +31,6 @@ namespace CustomSpy.Tests
             form = new Form1();
             form.Show();
             StandIns.WaitFor(() => Listed(), 30);
-        }
-
-        public void Dispose()
-        {
-            form.Close();
-            form.Dispose();
         }
 
         bool Listed()
