@@ -200,6 +200,16 @@ namespace CustomSpy.Tests
         }
 
         [Fact]
+        public void AChosenTabShowsItsOwnPageAfterView()
+        {
+            Select("lvServers", "127.0.0.3");
+            Click("button2");
+            Find<TabControl>("tabControler").SelectedTab = Find<TabPage>("tabFavs");
+            Assert.False(Find<TabPage>("tabviewer").Visible);
+            Assert.True(Find<TabPage>("tabFavs").Visible);
+        }
+
+        [Fact]
         public void RconSendLogsTheReply()
         {
             Find<TextBox>("tbRconIP").Text = "127.0.0.2";

@@ -658,6 +658,18 @@ namespace GetStatus
 			tabviewer.Hide();
 		}
 
+		private void tabControler_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			// .NET's TabControl hides every page but the selected one; Mono's hides only the page it leaves.
+			foreach(TabPage page in tabControler.TabPages)
+			{
+				if(page != tabControler.SelectedTab)
+				{
+					page.Hide();
+				}
+			}
+		}
+
 		private void button14_Click(object sender, System.EventArgs e)
 		{
 			// Refresh list
@@ -2385,6 +2397,7 @@ namespace GetStatus
 			this.tabControler.SelectedIndex = 0;
 			this.tabControler.Size = new System.Drawing.Size(792, 506);
 			this.tabControler.TabIndex = 23;
+			this.tabControler.SelectedIndexChanged += new System.EventHandler(this.tabControler_SelectedIndexChanged);
 			// 
 			// tabPage2
 			// 
