@@ -928,6 +928,7 @@ namespace GetStatus
 	        {
 	            AddServCallback d = new 
 	                AddServCallback(AddServer);
+	            // Mono's form may not know its own thread yet, so invoke through the control asked.
 	            this.lvServers.Invoke(d, new object[] {response, ip});
 	        } else
 	        {
@@ -1011,6 +1012,7 @@ namespace GetStatus
 	        {
 	            IncrementBarCallback c = new 
 	                IncrementBarCallback(IncrementBar);
+	            // Mono's form may not know its own thread yet, so invoke through the control asked.
 	            this.progressBar1.Invoke(c, new object[] { });
 	        } else
 	        {
@@ -1026,6 +1028,7 @@ namespace GetStatus
 	        if (this.Inque.InvokeRequired)
 	        {	
 	            SetTextCallback d = new SetTextCallback(SetText);
+	            // Mono's form may not know its own thread yet, so invoke through the control asked.
 	            this.Inque.Invoke(d, new object[] { text });
 	        }
 	        else
@@ -1046,6 +1049,7 @@ namespace GetStatus
 	        {	
 	            RefreshCallback d = new 
 	                RefreshCallback(RefreshList);
+	            // Mono's form may not know its own thread yet, so invoke through the control asked.
 	            this.lvServers.Invoke(d, new object[] { });
 	        }
 	        else
