@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.Threading;
+using System.Diagnostics;
 
 
 namespace AppUpdate
@@ -51,7 +52,7 @@ namespace AppUpdate
             Thread.Sleep(500);
             up = new Updater();
             ArrayList AppFiles = up.UpdateList();
-            progress.Maximum = AppFiles.Count;
+            this.Invoke(new MethodInvoker(delegate { progress.Maximum = AppFiles.Count; }));
             foreach (AppFile af in AppFiles)
             {
                up.Download(af.Name, af.Folder);
@@ -62,6 +63,8 @@ namespace AppUpdate
             try
             {
                 Application.Exit();
+                // Hands the address it was given on to the browser, as Program does when nothing is newer.
+                Process.Start(Program.MOHPath(Microsoft.Win32.Registry.CurrentUser) + "\\CustomSpy.exe", ip + ":" + port.ToString());
             }
             catch
             {

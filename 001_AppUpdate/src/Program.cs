@@ -54,6 +54,10 @@ namespace AppUpdate
         public static String MOHPath(Microsoft.Win32.RegistryKey rkey)
         {
             Microsoft.Win32.RegistryKey key = rkey.OpenSubKey("Software\\2015\\MOHAA");
+            if (key == null)
+            {
+                return "";
+            }
             String CurrentInstallationPath = Microsoft.Win32.Registry.GetValue(key.Name, "basepath", "").ToString();
 
             return CurrentInstallationPath;

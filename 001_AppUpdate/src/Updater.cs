@@ -44,7 +44,7 @@ namespace AppUpdate
                     if (rs != null)
                     {
                         stream = rs.GetResponseStream();
-                        fullCount = File.Create(fullPath);
+                        fullCount = File.Create(fullPath + ".part");
                         int bytesSize = 0;
                         Byte[] downBuffer = new byte[1024];
 
@@ -53,18 +53,27 @@ namespace AppUpdate
                             fullCount.Write(downBuffer, 0, bytesSize);
                             Received += bytesSize;
                         }
+                        // Only a whole file replaces the installed one.
+                        fullCount.Close();
+                        File.Delete(fullPath);
+                        File.Move(fullPath + ".part", fullPath);
                     }
                 }
             }
             catch (Exception e)
             {
                 Console.WriteLine(e.Message);
+                Received = 0;
             }
             finally
             {
                 if (rs != null) rs.Close();
                 if (stream != null) stream.Close();
-                if (fullCount != null) fullCount.Close();
+                if (fullCount != null)
+                {
+                    fullCount.Close();
+                    File.Delete(fullPath + ".part");
+                }
             }
 
             return (Received);
@@ -129,8 +138,14 @@ namespace AppUpdate
                 rd.XmlResolver = null;
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
-                doc.Load(rd);
-                res.Close();
+                try
+                {
+                    doc.Load(rd);
+                }
+                finally
+                {
+                    res.Close();
+                }
                 XmlNodeList MainList = doc.SelectNodes("Main/Application");
                 XmlNodeList ApplicationList = MainList.Item(0).ChildNodes;
                 for (int i = 0; i < ApplicationList.Count; i++)

@@ -21,7 +21,7 @@ namespace CustomSpy.Tests
         }
 
         [Fact]
-        public void AppUpdateDownloadsTheNewerFilesAndEnds()
+        public void AppUpdateDownloadsTheNewerFilesThenHandsTheAddressOn()
         {
             StandIns.SetUpdated(false);
             StandIns.Clear();
@@ -30,7 +30,7 @@ namespace CustomSpy.Tests
 
             Assert.Contains("version/1.1", StandIns.Read("Data/appsettings.txt"));
             Assert.Contains("version=\"1.1\"", StandIns.Read("Data/appversion.xml"));
-            Assert.Equal("", StandIns.Read("MOHAA.log"));
+            Assert.True(StandIns.WaitFor(() => StandIns.Read("MOHAA.log").Contains("+connect 127.0.0.3:12203"), 30));
         }
 
         [Fact]
@@ -78,8 +78,9 @@ namespace CustomSpy.Tests
             Assert.True(Ends(StandIns.Start("CustomSpy.exe", ""), 30));
 
             Assert.True(StandIns.WaitFor(() => StandIns.Read("Data/appsettings.txt").Contains("version/1.1"), 60));
-            // AppUpdate ends once the files are in.
-            System.Threading.Thread.Sleep(2000);
+            // AppUpdate ends once the files are in, and opens the browser it was started from.
+            System.Threading.Thread.Sleep(5000);
+            Process.Start("pkill", "-f \"CustomSpy.exe :0\"").WaitForExit();
         }
     }
 }
