@@ -117,6 +117,8 @@ namespace CustomSpy_ASEXfire
 		public string ASEPath(RegistryKey rkey)
 		{
 			RegistryKey sk1 = rkey.OpenSubKey("Software\\UDP Soft\\The All-Seeing Eye\\Settings");
+			if (sk1 == null)
+				return "";
 			
 			string path = Registry.GetValue(sk1.Name, "CurrentProfile", "").ToString();
 			char[] delimiterChars = {'\\'};

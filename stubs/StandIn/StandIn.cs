@@ -175,7 +175,7 @@ namespace StandIn
         }
 
         /// <summary>
-        /// Sends the secure challenge, reads up to the list request and answers the server list.
+        /// Sends the secure challenge, reads up to the list request and answers the server list in two pieces.
         /// </summary>
         static void Master(NetworkStream stream)
         {
@@ -195,7 +195,9 @@ namespace StandIn
             {
                 request += Encoding.ASCII.GetString(buffer, 0, read);
             }
-            Write(stream, "\\ip\\127.0.0.2:12203\\ip\\127.0.0.3:12203\\final\\");
+            Write(stream, "\\ip\\127.0.0.2:12203");
+            Thread.Sleep(100);
+            Write(stream, "\\ip\\127.0.0.3:12203\\final\\");
         }
 
         static void Write(Stream stream, string text)

@@ -105,6 +105,7 @@ namespace CustomSpy.Tests
         public void TheBrowserListsEachServerOnce()
         {
             StandIns.WaitFor(() => false, 1);
+            form.AddServer("\\hostname\\Again\\hostport\\12203\\mapname\\dm/a\\gametype\\Team-Match\\numplayers\\1\\maxplayers\\8\\final\\", "127.0.0.2");
             Assert.Equal(new string[] { CustomRow, OfficialRow }, Rows(Find<ListView>("lvServers")));
         }
 
@@ -318,6 +319,17 @@ namespace CustomSpy.Tests
             Assert.Single(notice);
             Assert.Contains("You have version: 1.0\r\nThe Current version is: 1.1", notice[0]);
             Assert.Contains("Stand-in release", notice[0]);
+
+            System.Net.IWebProxy proxy = System.Net.WebRequest.DefaultWebProxy;
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:1");
+            try
+            {
+                Assert.Empty(Boxes(ProgramUtil.Update));
+            }
+            finally
+            {
+                System.Net.WebRequest.DefaultWebProxy = proxy;
+            }
         }
     }
 }

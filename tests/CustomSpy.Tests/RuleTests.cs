@@ -3,8 +3,14 @@ extern alias AppUpdateExe;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using GetStatus;
 using gif_downloader;
 using Xunit;
@@ -37,6 +43,14 @@ namespace CustomSpy.Tests
             Server_Info info = ServerManager.ParseInfo("\n\\sv_hostname\\Host\\other\\x\\mapname\\dm/a\\sv_maplist\\dm/a dm/b\\sv_CustomSpyMap\\http://h/l.xml\\sv_maxclients\\16\\last\\1\n1 2 \"P\"\n");
             Assert.Equal("Host|dm/a|dm/a dm/b|http://h/l.xml|16", string.Join("|", info.Hostname, info.Mapname, info.Maplist, info.CustomSpyMap, info.Maxclients));
             Assert.Null(info.Timelimit);
+        }
+
+        [Fact]
+        public void AnEmptyValueKeepsTheLaterPairs()
+        {
+            Server_Info info = ServerManager.ParseInfo("\n\\sv_hostname\\\\mapname\\dm/a");
+            Assert.Equal("|dm/a", info.Hostname + "|" + info.Mapname);
+            Assert.Equal("obj/b", ServerManager.ParseStatusInfo("\r\n\\hostname\\\\mapname\\obj/b").Mapname);
         }
 
         [Fact]
@@ -133,6 +147,45 @@ namespace CustomSpy.Tests
                 + "<Review><Title>B</Title></Review><Review><Title>C</Title><Scoring /></Review></Team-Match></Gametypes></Reviews>");
             Review only = ReviewManager.GetReviews(feed, "TDM").Cast<Review>().Single();
             Assert.Equal("A 7", only.Title + " " + only.Scoring.Overall);
+        }
+
+        [Fact]
+        public void QueriesWaitForASlowServerAndEndAtASilentOne()
+        {
+            using (UdpClient server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                int port = ((IPEndPoint)server.Client.LocalEndPoint).Port;
+                Task<string> silent = Task.Run(() => ServerManager.getInfo("127.0.0.1", port) + RconManager.sendCommand("status", "standin", "127.0.0.1", port));
+                Assert.True(silent.Wait(20000));
+                Assert.Equal("", silent.Result);
+
+                Task.Run(() =>
+                {
+                    IPEndPoint client = new IPEndPoint(IPAddress.Any, 0);
+                    while (!Encoding.ASCII.GetString(server.Receive(ref client)).Contains("getstatus"))
+                    {
+                    }
+                    Thread.Sleep(100);
+                    byte[] reply = Encoding.ASCII.GetBytes("????\u0001statusResponse\n\\sv_hostname\\Slow\n");
+                    server.Send(reply, reply.Length, client);
+                });
+                Assert.Contains("\\sv_hostname\\Slow", ServerManager.sendCommand("127.0.0.1", port));
+            }
+        }
+
+        [Fact]
+        public void GsQueryStatusAnswersTheReplyAlone()
+        {
+            string info = MOHQuery.GsQueryStatus("127.0.0.2");
+            Assert.StartsWith("\\hostname\\Stand-in Custom Maps\\", info);
+            Assert.EndsWith("\\queryid\\1.1", info, System.StringComparison.Ordinal);
+        }
+
+        [Fact]
+        public void AMissingRegistryKeyGivesAnEmptyPath()
+        {
+            Assert.Equal("", AppUpdateExe::AppUpdate.Program.MOHPath(Registry.Users));
+            Assert.Equal("", new CustomSpy_ASEXfire.BrowserInstall().ASEPath(Registry.Users));
         }
 
         [Fact]

@@ -99,6 +99,10 @@ namespace CustomSpy_ASEXfire
             RegistryKey ASEKey;
             string tempstr;
             ASEKey = rkey.OpenSubKey("Software\\UDP Soft\\The All-Seeing Eye\\Settings");
+            if (ASEKey == null)
+            {
+                return "";
+            }
             tempstr = Microsoft.Win32.Registry.GetValue(ASEKey.Name, "CurrentProfile", "").ToString();
             char[] parse2 = {'\\' };
             string[] spltArray2 = tempstr.Split(parse2);

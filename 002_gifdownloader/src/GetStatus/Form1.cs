@@ -274,6 +274,12 @@ namespace GetStatus
 		private void btn_go_Click(object sender, System.EventArgs e)
 		{
 			ProgramUtil.Playsound("ok");
+			// A run still going is stopped first, as Stop does, so that its threads don't walk the
+			// counters reset below and its BeginUpdate is ended.
+			if(queryThreadBack.IsAlive)
+			{
+				button16_Click(sender, e);
+			}
 			progressBar1.Value = 0;
 			ArrayList serverList = gif_downloader.MasterList.GetServerList();
 			lvServers.Items.Clear();
@@ -285,12 +291,13 @@ namespace GetStatus
 			endindex_1 = serverList.Count;
 			startindex_1 = 0;
 			queried = 0;
-			// Threads created this way are foreground threads, so the process stays alive after
-			// the window closes until both end or are aborted. Both start from startindex_1 = 0
-			// set above.
+			// Background threads, so the process ends when the window closes. Both start from
+			// startindex_1 = 0 set above.
 			queryThread = new Thread(new ThreadStart(QueryServers));
+			queryThread.IsBackground = true;
 			queryThread.Start();
 			queryThreadBack = new Thread(new ThreadStart(QueryServers));
+			queryThreadBack.IsBackground = true;
 			queryThreadBack.Start();	
 		}
 
@@ -437,8 +444,10 @@ namespace GetStatus
 			progressBar1.Minimum = 0;
 			endindex_1 = serverList.Count;
 			queryThread = new Thread(new ThreadStart(QueryServers));
+			queryThread.IsBackground = true;
 			queryThread.Start();
 			queryThreadBack = new Thread(new ThreadStart(QueryServers));
+			queryThreadBack.IsBackground = true;
 			queryThreadBack.Start();
 			
 			
@@ -655,7 +664,7 @@ namespace GetStatus
 		{
 			ProgramUtil.Playsound("ok");
 			tabBrowser.Show();
-			tabviewer.Hide();
+			tabRcon.Hide();
 		}
 
 		private void tabControler_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -948,7 +957,9 @@ namespace GetStatus
 			if(HasFilter(serv.Gametype, serv.NumClients, serv.MapName))
 			{
 				lstview.SubItems.AddRange(info);
-				if(!lvServers.Items.Contains(lstview))
+				// Rows are keyed by "ip:port", so a server that replies twice is listed once.
+				lstview.Name = info[0];
+				if(!lvServers.Items.ContainsKey(lstview.Name))
 				{
 					// lvServers sorts ascending by item text, so rows are placed by host name
 					// rather than by reply order.
@@ -1127,6 +1138,7 @@ namespace GetStatus
 				}
 				catch
 				{
+					((ServerRequestObject) asyncResult.AsyncState).socket.Close();
 				}
 
 		}
@@ -1156,7 +1168,7 @@ namespace GetStatus
 					ip = s.IP;
 					port = int.Parse(s.Port);
 					GetServer(ip, port);
-					queried++;
+					Interlocked.Increment(ref queried);
 					// Shows queries sent by both threads together against this thread's list size.
 					SetText("Querying Servers - " + queried  + "/" + serverList.Count);
 					IncrementBar();

@@ -24,7 +24,7 @@ namespace GetStatus
 		{
 			string response = "";
 			try {
-				response = MOHQuery.queryServer(ip, port, 150000, "getstatus");
+				response = MOHQuery.queryServer(ip, port, 4000, "getstatus");
 				// The header is matched with four literal '?' characters followed by char 1, so
 				// this strip only works if the reply was decoded the way getInfo decodes it.
 				response = response.Replace("????"+((char)1)+"statusResponse", "");
@@ -105,9 +105,8 @@ namespace GetStatus
 
 
 		/// <summary>
-		/// Reads "\key\value" pairs. Empty tokens are skipped before counting, so odd non-empty
-		/// tokens are keys and even ones are values. An empty value therefore shifts every later
-		/// pair by one.
+		/// Reads "\key\value" pairs. Empty tokens are skipped only before the first key, so odd
+		/// tokens from there are keys and even ones are values, an empty value included.
 		/// </summary>
 		public static Server_Info ParseInfo(string response)
 		{//parse the info string
@@ -121,7 +120,7 @@ namespace GetStatus
 			int count = 0;
 			foreach (string s in splitted)
 			{
-			  if(s.Trim() != "") {
+			  if(count > 0 || s.Trim() != "") {
 					count++;
 				  // For "\sv_hostname\Foo\mapname\obj/x" the tokens are "", "sv_hostname", "Foo",
 				  // "mapname", "obj/x". The leading "" is skipped, so count 1 is a key, 2 is a
@@ -275,8 +274,8 @@ namespace GetStatus
 		public static string getInfo(string ip, int port)
 		{
 			string serverresponse = "";
+			UdpClient myUdpClient = new UdpClient();
 			try {
-				UdpClient myUdpClient = new UdpClient();
 				// The placeholder bytes are overwritten below, giving FF FF FF FF 02 "getInfo " 0A
 				// 00, 15 bytes in all. The space before 0A is kept.
 				byte[] whatis = Encoding.ASCII.GetBytes("xxxxxgetInfo xx");
@@ -293,10 +292,10 @@ namespace GetStatus
 				whatis[whatis.Length - 2] = 0x0A;
 				whatis[whatis.Length - 1] = 0x00;
 
+				myUdpClient.Client.ReceiveTimeout = 4000;
 				myUdpClient.Send(whatis, whatis.Length, ip, port);
 				IPEndPoint endpoint = new IPEndPoint(IPAddress.Any, 0);
-				// No receive timeout is set on the client, so this call waits until a datagram
-				// arrives or the socket fails.
+				// Waits until a datagram arrives, the socket fails or the 4 s timeout passes.
 				Byte[] bytresp = myUdpClient.Receive(ref endpoint);
 				// ASCII decoding turns every byte above 0x7F into '?', so the four 0xFF header
 				// bytes read as "????". The Replace below depends on this.
@@ -304,6 +303,8 @@ namespace GetStatus
 				serverresponse = serverresponse.Replace("????" + ((char)1) + "infoResponse", "");
 				serverresponse = serverresponse.Replace(((char)1).ToString(), "\r\n");
 			} catch {
+			} finally {
+				myUdpClient.Close();
 			}
 
 			return serverresponse;
@@ -326,7 +327,7 @@ namespace GetStatus
 			int count = 0;
 			foreach (string s in splitted)
 			{
-				if (s.Trim() != "")
+				if (count > 0 || s.Trim() != "")
 				{
 					count++;
 					if (count % 2 != 0)

@@ -18,10 +18,10 @@ namespace gif_downloader
             }
 
 			string response = null;
+			Socket s=new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
 			try
 			{
 				IPAddress ServerIP=IPAddress.Parse(StrServerIP);
-				Socket s=new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
 				IPEndPoint serverEndPoint=new IPEndPoint(ServerIP,port);
 				s.Connect(serverEndPoint);
 
@@ -50,7 +50,8 @@ namespace gif_downloader
 						received = true;
 						break;
 					}
-					Thread.Sleep(0);
+					// Waits a millisecond a turn, so timeout counts milliseconds.
+					Thread.Sleep(1);
 				}
 				while ( count != timeout );
 				if (!received)
@@ -72,6 +73,10 @@ namespace gif_downloader
 			catch
 			{
 			}
+			finally
+			{
+				s.Close();
+			}
             return response;
 
 		}
@@ -82,10 +87,10 @@ namespace gif_downloader
             int port = 12300;
             int timeout = 15000;
     
+            Socket s=new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
             try
             {
                 IPAddress ip_Server=IPAddress.Parse(ip);
-                Socket s=new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
                 IPEndPoint Server_EndPoint=new IPEndPoint(ip_Server,port);
                 s.Connect(Server_EndPoint);
                 byte[] qry = Encoding.ASCII.GetBytes("\\info\\");
@@ -94,6 +99,7 @@ namespace gif_downloader
                 byte[] reply = new byte[500];
                 s.DontFragment = true;
                 int count = 0;
+                int length = 0;
                 bool timedOut = true;
                 bool received = false;
                 do
@@ -101,11 +107,12 @@ namespace gif_downloader
                     count++;
                     if(s.Available > 0)
                     {
-                        s.Receive(reply);
+                        length = s.Receive(reply);
                         received = true;
                         break;
                     }
-                    Thread.Sleep(0);
+                    // Waits a millisecond a turn, so timeout counts milliseconds.
+                    Thread.Sleep(1);
                 }
                 while ( count != timeout );
                 if (!received)
@@ -116,7 +123,7 @@ namespace gif_downloader
                 s.Close();
                 if (timedOut) 
                 {
-                    response = Encoding.ASCII.GetString(reply);
+                    response = Encoding.ASCII.GetString(reply, 0, length);
                 }
                 else 
                     System.Console.Out.WriteLine("Socket Timed out");
@@ -124,6 +131,10 @@ namespace gif_downloader
             }
             catch
             {
+            }
+            finally
+            {
+                s.Close();
             }
             return response;
         }

@@ -28,8 +28,14 @@ namespace gif_downloader
                 reader.XmlResolver = null;
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
-                doc.Load(reader);
-                response.Close();
+                try
+                {
+                    doc.Load(reader);
+                }
+                finally
+                {
+                    response.Close();
+                }
 
                 XmlNodeList fileList;
                 // Each MOHServers/Server element yields one Server; a missing IP or Port child
@@ -215,10 +221,16 @@ namespace gif_downloader
 
             // Retrieve all the ips on the server as a string.
             Byte[] bytes2 = new Byte[1000000]; // server IP's recieved here (As string)
-            // One Read only returns what has arrived so far, so a long list can be cut short;
-            // unused buffer bytes decode as NUL characters in the last field.
-            stream.Read(bytes2, 0, bytes2.Length);
-            string responseString = System.Text.Encoding.ASCII.GetString(bytes2);
+            // The list can arrive in pieces: read until it ends in \final\ or the server closes.
+            int length = 0;
+            int read;
+            do
+            {
+                read = stream.Read(bytes2, length, bytes2.Length - length);
+                length += read;
+            }
+            while (read > 0 && !System.Text.Encoding.ASCII.GetString(bytes2, 0, length).EndsWith("\\final\\"));
+            string responseString = System.Text.Encoding.ASCII.GetString(bytes2, 0, length);
 
             // Splits the gamespy message into an array
             string[] split = responseString.Split('\\');

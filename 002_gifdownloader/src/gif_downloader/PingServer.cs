@@ -18,9 +18,21 @@ namespace gif_downloader
         {
             //just use this simple ping of the ip 
             Ping senda = new Ping();
-            // The timeout is 1000 ms. Any status other than Success counts as absent. Exceptions
-            // from Send, such as an unresolvable host, are not caught here.
-            PingReply check = senda.Send(ip, 1000);
+            // The timeout is 1000 ms. Any status other than Success counts as absent, and so does
+            // a host that can't be pinged, such as one that doesn't resolve.
+            PingReply check;
+            try
+            {
+                check = senda.Send(ip, 1000);
+            }
+            catch (PingException)
+            {
+                return false;
+            }
+            finally
+            {
+                senda.Dispose();
+            }
             bool check1 = false;
             if (check.Status == IPStatus.Success)//if its a success sent then its ok
                 check1 = true;

@@ -21,16 +21,19 @@ namespace gif_downloader
         }
         public static string MOHPath()
         {
-            // Reads basepath from the current user's hive; if the subkey is absent OpenSubKey
-            // returns null and mohpath.Name throws.
+            // Reads basepath from the current user's hive; "" if the subkey or value is absent.
             RegistryKey lm = Microsoft.Win32.Registry.CurrentUser;
             RegistryKey mohpath = lm.OpenSubKey("Software\\2015\\MOHAA");
+            if (mohpath == null)
+            {
+                return "";
+            }
             String MOHPath = Microsoft.Win32.Registry.GetValue(mohpath.Name, "basepath", "").ToString();
             return MOHPath;
         }
         /// <summary>
-        /// Fetches the remote settings file and shows a message whenever its version string differs
-        /// from the local one, newer or not.
+        /// Fetches the remote settings file and, when it names a version, shows a message whenever
+        /// that differs from the local one, newer or not.
         /// </summary>
         public static void Update()
         {
@@ -40,13 +43,14 @@ namespace gif_downloader
             AppSettings current = appset();
 
             String ChangeLog = "";
+            WebResponse response = null;
             try
             {
                 //latest version
 
                 String URL = "http://updates.example/mohfiles/appsettings.txt";
                 WebRequest request = WebRequest.Create(URL);
-                WebResponse response = request.GetResponse();
+                response = request.GetResponse();
                 Stream stream = response.GetResponseStream();
                 StreamReader reader = new StreamReader(stream);
                 text = reader.ReadLine();
@@ -84,9 +88,13 @@ namespace gif_downloader
                 response.Close();
             }
             catch { }
+            finally
+            {
+                if (response != null) response.Close();
+            }
 
-            //compare
-            if (latest.Version != current.Version)
+            //compare, unless no version line was read
+            if (latest.Version != null && latest.Version != current.Version)
             {
                 System.Windows.Forms.MessageBox.Show("There is an Update For CustomSpy!\r\nYou have version: " + current.Version + "\r\nThe Current version is: " + latest.Version + "\r\nThe following changes were made: \r\n" + latest.Changes);
             }
@@ -138,9 +146,9 @@ namespace gif_downloader
         public static string sendCommand(string command, string rconpassword, string ip, int port)
         {
             string servercommand = "";
+            UdpClient client = new UdpClient();
             try
             {
-                UdpClient client = new UdpClient();
                 // The five leading and two trailing placeholder characters only reserve bytes that
                 // are overwritten below, so the ASCII length matches the final packet.
                 string oob = "xxxxxrcon " + rconpassword + " " + command + "xx";
@@ -155,9 +163,10 @@ namespace gif_downloader
                 senddata[4] = 2;
                 senddata[senddata.Length - 2] = 10;
                 senddata[senddata.Length - 1] = 0;
+                client.Client.ReceiveTimeout = 4000;
                 client.Send(senddata, senddata.Length, ip, port);
                 IPEndPoint RemoteIpEndPoint = new IPEndPoint(IPAddress.Any, 0);
-                // Receive blocks with no timeout set, so a silent server hangs this call; only the
+                // Receive waits at most 4 s, so a silent server gives an empty reply; only the
                 // first datagram is read.
                 Byte[] receiveBytes = client.Receive(ref RemoteIpEndPoint);
                 servercommand = Encoding.ASCII.GetString(receiveBytes);
@@ -167,6 +176,10 @@ namespace gif_downloader
             }
             catch
             {
+            }
+            finally
+            {
+                client.Close();
             }
             return servercommand;
         }
