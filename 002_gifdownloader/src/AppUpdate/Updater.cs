@@ -25,9 +25,14 @@ namespace AppUpdate
 
             string fileName = download;
             string path = null;
-            string _TempDir = Application.StartupPath + "\\" + fileName;
+            string _TempDir = Application.StartupPath + "\\" + fileName + ".part";
 
             string moveTo = _Currentdir + fileName;
+            //Download from server, then delete the file, so a failed download keeps it
+            WebClient Client2 = new WebClient();
+            path = _UpdateServer + fileName;
+            Uri Uri2 = new Uri(path);
+            Client2.DownloadFile(Uri2, _TempDir);
             //Delete the file
             DirectoryInfo di = new DirectoryInfo(_Currentdir);
             FileInfo[] fi = di.GetFiles();
@@ -39,11 +44,6 @@ namespace AppUpdate
                     break;
                 }
             }
-            //Download from server
-            WebClient Client2 = new WebClient();
-            path = _UpdateServer + fileName;
-            Uri Uri2 = new Uri(path);
-            Client2.DownloadFile(Uri2, fileName);
             Directory.Move(_TempDir, moveTo);
             }catch{}
         }
@@ -92,8 +92,14 @@ namespace AppUpdate
                 XmlTextReader xtr = new XmlTextReader(rStream);
                 xtr.XmlResolver = null;
                 XmlDocument xmldoc = new XmlDocument();
-                xmldoc.Load(xtr);
-                myResponse.Close();
+                try
+                {
+                    xmldoc.Load(xtr);
+                }
+                finally
+                {
+                    myResponse.Close();
+                }
 
                 XmlNodeList stuffnodes = xmldoc.SelectNodes("Main/Application");
                 XmlNodeList ServNodeList = stuffnodes.Item(0).ChildNodes;

@@ -25,9 +25,8 @@ namespace gif_downloader
 				string dir1 = ProgramUtil.MOHPath() + "\\" + file;
 				string dir2 = maindir + file;
 				
-				// The file is downloaded relative to the working directory and then moved from the
-				// game folder, so all three locations must stay inside their folders; any that
-				// escapes aborts the download.
+				// The file is downloaded into the game folder and then moved to main, so all three
+				// locations must stay inside their folders; any that escapes aborts the download.
 				if (!IsInsideFolder(file, Directory.GetCurrentDirectory())
 					|| !IsInsideFolder(dir1, ProgramUtil.MOHPath() + "\\")
 					|| !IsInsideFolder(dir2, maindir))
@@ -37,9 +36,7 @@ namespace gif_downloader
 				
 				System.Net.WebClient wc = new System.Net.WebClient();
 				source = url + file;
-				wc.DownloadFile(source, file);
-				// Assumes the working directory is the game folder; otherwise dir1 does not exist
-				// and the move throws, which the empty catch swallows.
+				wc.DownloadFile(source, dir1);
 				System.IO.Directory.Move(dir1, dir2);
 			}
 			catch

@@ -31,7 +31,7 @@ namespace gif_downloader
             WebClient Client2 = new WebClient();
             path = _UpdateServer + fileName;
             Uri Uri2 = new Uri(path);
-            Client2.DownloadFile(Uri2, fileName);
+            Client2.DownloadFile(Uri2, _TempDir);
             
             Directory.Move(_TempDir, moveTo);
             }catch{}
@@ -65,7 +65,7 @@ namespace gif_downloader
                         catch { }
                     }
                 };
-                Client.DownloadFileAsync(Uri, fileName);
+                Client.DownloadFileAsync(Uri, _TempDir);
             }
             catch { }
         }
@@ -241,8 +241,14 @@ namespace gif_downloader
                 XmlTextReader xtr = new XmlTextReader(rStream);
                 xtr.XmlResolver = null;
                 XmlDocument xmldoc = new XmlDocument();
-                xmldoc.Load(xtr);
-                myResponse.Close();
+                try
+                {
+                    xmldoc.Load(xtr);
+                }
+                finally
+                {
+                    myResponse.Close();
+                }
 
                 XmlNodeList mapnodelist = xmldoc.SelectNodes("Maps/Map");
                 for (int i = 0; i < mapnodelist.Count; i++)
@@ -284,8 +290,14 @@ namespace gif_downloader
                 XmlTextReader xtr = new XmlTextReader(rStream);
                 xtr.XmlResolver = null;
                 XmlDocument xmldoc = new XmlDocument();
-                xmldoc.Load(xtr);
-                myResponse.Close();
+                try
+                {
+                    xmldoc.Load(xtr);
+                }
+                finally
+                {
+                    myResponse.Close();
+                }
 
                 XmlNodeList mapnodelist = xmldoc.SelectNodes("Maps/Map");
                 for (int i = 0; i < mapnodelist.Count; i++)

@@ -32,10 +32,16 @@ namespace gif_downloader
 				reader.XmlResolver = null;
 				XmlDocument doc = new XmlDocument();
 				doc.XmlResolver = null;
-				doc.Load(reader);
-				// Load has read the whole stream by this point, so closing the response does not
-				// affect doc.
-				oResponse.Close();
+				// Load reads the whole stream, so closing the response after it does not affect
+				// doc.
+				try
+				{
+					doc.Load(reader);
+				}
+				finally
+				{
+					oResponse.Close();
+				}
 
 
 				//select the ones we need
