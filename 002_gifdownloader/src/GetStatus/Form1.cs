@@ -274,11 +274,11 @@ namespace GetStatus
 		private void btn_go_Click(object sender, System.EventArgs e)
 		{
 			ProgramUtil.Playsound("ok");
-			// A run still going is stopped first, as Stop does, so that its threads don't walk the
-			// counters reset below and its BeginUpdate is ended.
+			// A run still going is left to end, or to Stop, so that its threads don't walk the
+			// counters reset below and no second BeginUpdate is taken.
 			if(queryThreadBack.IsAlive)
 			{
-				button16_Click(sender, e);
+				return;
 			}
 			progressBar1.Value = 0;
 			ArrayList serverList = gif_downloader.MasterList.GetServerList();
