@@ -140,13 +140,12 @@ namespace CustomSpy.Tests
         }
 
         [Fact]
-        public void AReviewWithoutScoringEndsTheParse()
+        public void AReviewWithoutScoringKeepsTheParseGoing()
         {
             string feed = Path.Combine(StandIns.Install, "reviews.xml");
             File.WriteAllText(feed, "<Reviews><Gametypes><Team-Match><Review><Title>A</Title><Scoring><Overall>7</Overall></Scoring></Review>"
                 + "<Review><Title>B</Title></Review><Review><Title>C</Title><Scoring /></Review></Team-Match></Gametypes></Reviews>");
-            Review only = ReviewManager.GetReviews(feed, "TDM").Cast<Review>().Single();
-            Assert.Equal("A 7", only.Title + " " + only.Scoring.Overall);
+            Assert.Equal(new string[] { "A 7", "B ", "C " }, ReviewManager.GetReviews(feed, "TDM").Cast<Review>().Select(review => review.Title + " " + review.Scoring.Overall));
         }
 
         [Fact]

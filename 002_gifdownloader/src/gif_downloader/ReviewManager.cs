@@ -102,10 +102,8 @@ namespace gif_downloader
                         //the ratings
                         //get the scoring
                         XmlNode score = reviewlist[i];
-                        // Scoring is not null-checked. A review without a Scoring element throws
-                        // here, the catch below ends parsing, and only earlier reviews are
-                        // returned.
-                        XmlNode scoring = score.SelectSingleNode("Scoring");
+                        // A missing Scoring element reads as an empty one, so the ratings keep their "".
+                        XmlNode scoring = score.SelectSingleNode("Scoring") ?? score.OwnerDocument.CreateElement("Scoring");
                         // Audio is never read from the feed and stays "".
                         Score s = new Score();
                         
@@ -221,9 +219,8 @@ namespace gif_downloader
                         //the ratings
                         //get the scoring
                         XmlNode score = reviewlist[i];
-                        // As in the TDM branch, a missing Scoring element stops the whole parse
-                        // here.
-                        XmlNode scoring = score.SelectSingleNode("Scoring");
+                        // A missing Scoring element reads as an empty one, so the ratings keep their "".
+                        XmlNode scoring = score.SelectSingleNode("Scoring") ?? score.OwnerDocument.CreateElement("Scoring");
                         Score s = new Score();
 
 						XmlNode texturing = scoring.SelectSingleNode("Texturing");
@@ -337,9 +334,8 @@ namespace gif_downloader
                         //the ratings
                         //get the scoring
                         XmlNode score = reviewlist[i];
-                        // A missing Scoring element stops parsing here, so the Objective-Based
-                        // list below is never reached.
-                        XmlNode scoring = score.SelectSingleNode("Scoring");
+                        // A missing Scoring element reads as an empty one, so the ratings keep their "".
+                        XmlNode scoring = score.SelectSingleNode("Scoring") ?? score.OwnerDocument.CreateElement("Scoring");
                         Score s = new Score();
 
                             XmlNode texturing = scoring.SelectSingleNode("Texturing");
@@ -449,9 +445,8 @@ namespace gif_downloader
                         //the ratings
                         //get the scoring
                         XmlNode score = reviewlist[i];
-                        // A missing Scoring element stops parsing here too, and the list keeps
-                        // everything appended so far.
-                        XmlNode scoring = score.SelectSingleNode("Scoring");
+                        // A missing Scoring element reads as an empty one, so the ratings keep their "".
+                        XmlNode scoring = score.SelectSingleNode("Scoring") ?? score.OwnerDocument.CreateElement("Scoring");
                         Score s = new Score();
 
                         XmlNode texturing = scoring.SelectSingleNode("Texturing");
