@@ -13,8 +13,7 @@ namespace gsmsalg
         const string GameKey = "standin";
 
         /// <summary>
-        /// The master's fields for the game, up to its closing "final" field; what follows it is
-        /// the unused tail of the receive buffer.
+        /// The master's fields for the game, up to its closing "final" field.
         /// </summary>
         public static string[] MohServers()
         {

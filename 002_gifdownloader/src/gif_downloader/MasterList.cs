@@ -173,7 +173,16 @@ namespace gif_downloader
         }
         public static ArrayList GetServerList()
         {
-            string[] stuff = gsmsalg.Mohlist.MohServers();
+            // An unreachable master gives an empty list, as the other lists here do, so the
+            // browser still opens and its query threads don't die.
+            string[] stuff = new string[0];
+            try
+            {
+                stuff = gsmsalg.Mohlist.MohServers();
+            }
+            catch
+            {
+            }
             ArrayList serverlist = new ArrayList();
             foreach (string s in stuff)
             {
