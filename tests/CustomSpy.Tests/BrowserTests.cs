@@ -248,6 +248,8 @@ namespace CustomSpy.Tests
             Click("button15");
             Find<TextBox>("tbPortFav").Text = "";
             Click("button15");
+            Find<TextBox>("tbPortFav").Text = "x";
+            Click("button15");
             Assert.Equal("127.0.0.3:12203\n", File.ReadAllText(Favorites).Replace("\r", ""));
 
             Click("button14");

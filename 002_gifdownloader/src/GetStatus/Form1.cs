@@ -907,15 +907,15 @@ namespace GetStatus
 		private void button15_Click(object sender, System.EventArgs e)
 		{
 			ProgramUtil.Playsound("ok");
-			//Don't Add Duplicates or nothing
-			if(gif_downloader.MasterList.InFavorites(tbIPFav.Text, tbPortFav.Text) || tbIPFav.Text=="" || tbPortFav.Text=="" )
+			//Don't Add Duplicates or nothing, nor a port that Form1_Load's int.Parse would fail on
+			int favPort;
+			if(gif_downloader.MasterList.InFavorites(tbIPFav.Text, tbPortFav.Text) || tbIPFav.Text=="" || !int.TryParse(tbPortFav.Text, out favPort) )
 			{
 				return;
 			}
 			string tofile = tbIPFav.Text + ":" + tbPortFav.Text;
 			// Appends one "ip:port" line, creating the file if missing. The port is stored as
-			// typed; Form1_Load and the Refresh button later run int.Parse on it. lvFavServs is
-			// not updated here; the entry shows after the next refresh.
+			// typed. lvFavServs is not updated here; the entry shows after the next refresh.
 			string path = ProgramUtil.MOHPath() + "//Data//favorites.txt";
 			System.IO.StreamWriter sw = new System.IO.StreamWriter(path, true);
 			sw.WriteLine(tofile);
