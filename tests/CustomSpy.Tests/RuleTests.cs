@@ -128,6 +128,16 @@ namespace CustomSpy.Tests
             }
         }
 
+        [Fact]
+        public void CustomSpysUpdaterKeepsAFileItCannotDownload()
+        {
+            string kept = Path.Combine(Application.StartupPath, "Data", "not_on_the_service.txt");
+            File.WriteAllText(kept, "kept");
+            new AppUpdate.Updater().Download("not_on_the_service.txt", "Data");
+            Assert.Equal("kept", File.ReadAllText(kept));
+            File.Delete(kept);
+        }
+
         const string Feed = "http://www.mapreviews.example/mohfiles/reviews.php";
 
         [Fact]
