@@ -1116,10 +1116,8 @@ namespace GetStatus
 					string response = "";
 					if(endPoint > 0)
 					{
-						// The whole buffer is decoded, not just the endPoint bytes received, so
-						// anything in bData past the reply reaches ParseGsInfo as part of the
-						// string.
-						response = Encoding.ASCII.GetString(theirObject.bData);
+						// Only the endPoint bytes received are decoded.
+						response = Encoding.ASCII.GetString(theirObject.bData, 0, endPoint);
 						// The socket is closed before AddServer, which blocks in Invoke until the
 						// UI thread has handled the reply.
 						socket.Close();
