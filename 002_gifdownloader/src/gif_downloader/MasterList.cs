@@ -231,15 +231,16 @@ namespace gif_downloader
             // Retrieve all the ips on the server as a string.
             Byte[] bytes2 = new Byte[1000000]; // server IP's recieved here (As string)
             // The list can arrive in pieces: read until it ends in \final\ or the server closes.
+            string responseString = "";
             int length = 0;
             int read;
             do
             {
                 read = stream.Read(bytes2, length, bytes2.Length - length);
+                responseString += System.Text.Encoding.ASCII.GetString(bytes2, length, read);
                 length += read;
             }
-            while (read > 0 && !System.Text.Encoding.ASCII.GetString(bytes2, 0, length).EndsWith("\\final\\"));
-            string responseString = System.Text.Encoding.ASCII.GetString(bytes2, 0, length);
+            while (read > 0 && !responseString.EndsWith("\\final\\"));
 
             // Splits the gamespy message into an array
             string[] split = responseString.Split('\\');
