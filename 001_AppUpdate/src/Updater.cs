@@ -53,7 +53,12 @@ namespace AppUpdate
                             fullCount.Write(downBuffer, 0, bytesSize);
                             Received += bytesSize;
                         }
-                        // Only a whole file replaces the installed one.
+                        // Only a whole file replaces the installed one. Mono ends a body that
+                        // breaks off as if it were whole, so its length is checked too.
+                        if (rs.ContentLength >= 0 && Received != rs.ContentLength)
+                        {
+                            throw new IOException("The download of " + download + " broke off.");
+                        }
                         fullCount.Close();
                         File.Delete(fullPath);
                         File.Move(fullPath + ".part", fullPath);

@@ -212,6 +212,60 @@ namespace CustomSpy.Tests
             Assert.NotEqual(0, Updater001.DownloadFile("appsettings.txt", "Data"));
         }
 
+        /// <summary>
+        /// Runs the action with its web requests sent to a service that breaks off each file after
+        /// 6 of the 100 bytes that it names.
+        /// </summary>
+        static void BrokenOff(System.Action action)
+        {
+            TcpListener service = new TcpListener(IPAddress.Loopback, 0);
+            service.Start();
+            Task.Run(() =>
+            {
+                while (true)
+                {
+                    using (TcpClient client = service.AcceptTcpClient())
+                    {
+                        client.GetStream().Read(new byte[4096], 0, 4096);
+                        byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 100\r\n\r\nbroken");
+                        client.GetStream().Write(reply, 0, reply.Length);
+                    }
+                }
+            });
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)service.LocalEndpoint).Port);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                service.Stop();
+            }
+        }
+
+        [Fact]
+        public void ADownloadThatBreaksOffInstallsNothing()
+        {
+            string installed = Path.Combine(StandIns.Install, "Data", "appsettings.txt");
+            string kept = Path.Combine(Application.StartupPath, "Data", "not_on_the_service.txt");
+            File.WriteAllText(installed, "kept");
+            File.WriteAllText(kept, "kept");
+            StandIns.Clear();
+            BrokenOff(() =>
+            {
+                Assert.Equal(0, Updater001.DownloadFile("appsettings.txt", "Data"));
+                new AppUpdate.Updater().Download("not_on_the_service.txt", "Data");
+                FileManager.DownloadFiles("zzz_stand_custom1.pk3");
+            });
+            Assert.Equal("kept", File.ReadAllText(installed));
+            Assert.Equal("kept", File.ReadAllText(kept));
+            Assert.False(File.Exists(Path.Combine(StandIns.Install, "main", "zzz_stand_custom1.pk3")));
+            File.Delete(kept);
+            StandIns.SetUpdated(true);
+        }
+
         [Fact]
         public void OnlyPlainFileNamesAreDownloaded()
         {

@@ -33,6 +33,7 @@ namespace AppUpdate
             path = _UpdateServer + fileName;
             Uri Uri2 = new Uri(path);
             Client2.DownloadFile(Uri2, _TempDir);
+            gif_downloader.FileManager.CheckWhole(Client2, _TempDir);
             //Delete the file
             DirectoryInfo di = new DirectoryInfo(_Currentdir);
             FileInfo[] fi = di.GetFiles();

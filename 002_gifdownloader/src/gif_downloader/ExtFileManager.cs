@@ -37,6 +37,7 @@ namespace gif_downloader
 				System.Net.WebClient wc = new System.Net.WebClient();
 				source = url + file;
 				wc.DownloadFile(source, dir1);
+				FileManager.CheckWhole(wc, dir1);
 				System.IO.Directory.Move(dir1, dir2);
 			}
 			catch

@@ -32,6 +32,7 @@ namespace gif_downloader
             path = _UpdateServer + fileName;
             Uri Uri2 = new Uri(path);
             Client2.DownloadFile(Uri2, _TempDir);
+            CheckWhole(Client2, _TempDir);
             
             Directory.Move(_TempDir, moveTo);
             }catch{}
@@ -61,7 +62,7 @@ namespace gif_downloader
                 {
                     if (args.Error == null && !args.Cancelled)
                     {
-                        try { Directory.Move(_TempDir, moveTo); }
+                        try { CheckWhole(Client, _TempDir); Directory.Move(_TempDir, moveTo); }
                         catch { }
                     }
                 };
@@ -349,6 +350,20 @@ namespace gif_downloader
             {
             }
             return hasfile;
+        }
+
+        /// <summary>
+        /// Throws, and drops the file, when it holds fewer bytes than the response named: Mono
+        /// ends a download that breaks off as if it were whole, where .NET throws.
+        /// </summary>
+        public static void CheckWhole(WebClient client, string file)
+        {
+            string length = client.ResponseHeaders["Content-Length"];
+            if (length != null && new FileInfo(file).Length != long.Parse(length))
+            {
+                File.Delete(file);
+                throw new IOException("The download of " + file + " broke off.");
+            }
         }
 
         private static bool IsPlainFileName(string name)
