@@ -1072,6 +1072,7 @@ namespace GetStatus
 
 		public void StartAsynch(string servIP)
 		{
+				Socket g_Sock = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp); 
 				try
 				{	
 					// Every server is asked on UDP port 12300, whatever port the master list
@@ -1082,9 +1083,8 @@ namespace GetStatus
 					requestObject = new ServerRequestObject();
 	
 					// IPAddress.Parse accepts only numeric addresses; a host name throws here and
-					// that server is skipped by the empty catch.
+					// that server is skipped by the catch, which closes the socket.
 					requestObject.ipEnd = new IPEndPoint(IPAddress.Parse(servIP),port);
-					Socket g_Sock = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp); 
 					requestObject.socket = g_Sock;
 					requestObject.ip = servIP;
 					g_Sock.Blocking = false;
@@ -1098,9 +1098,13 @@ namespace GetStatus
 					requestObject.pingStart = DateTime.Now;
 					AsyncCallback callBack = new AsyncCallback(OnRecievedData);
 				g_Sock.BeginReceive(requestObject.bData,0,requestObject.bData.Length,SocketFlags.None,callBack,requestObject);
+					// The receive timeout doesn't bound BeginReceive, so the socket is closed once it
+					// has passed, which ends a receive that a silent server leaves waiting.
+					System.Threading.Tasks.Task.Delay(4000).ContinueWith(delegate { g_Sock.Close(); });
 				}
 				catch
 				{
+					g_Sock.Close();
 				}
 				
 		}
