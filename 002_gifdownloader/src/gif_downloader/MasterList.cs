@@ -199,54 +199,59 @@ namespace gif_downloader
         public static string[] QueryGamespy(string GameName, string GameKey)
         {
             TcpClient client = new TcpClient("master.gamespy.com", 28900);
-            NetworkStream stream = client.GetStream();
-
-            // Challenge Recieved from server
-            byte[] bytes = new byte[client.ReceiveBufferSize];
-            // A single Read is assumed to hold the whole challenge; the first 15 characters are
-            // then dropped after trimming.
-            stream.Read(bytes, 0, (int)client.ReceiveBufferSize);
-            string returndata = System.Text.Encoding.Default.GetString(bytes);
-            returndata = returndata.Trim();
-            returndata = returndata.Remove(0, 15);
-            returndata = returndata.Trim();
-
-            // Authentication key is Generated (Case sensitive)
-            string validate = "";
-            validate = Mohlist.createChallengeResponse(returndata, GameKey, 0);
-            Console.WriteLine("Authentication key: " + validate);
-
-            // The validate string comes from the challenge and game key and is case sensitive; it
-            // must be sent before the list request.
-            string send = "\\gamename\\" + GameName + "\\location\\0\\validate\\" + validate + "\\final\\";
-
-            byte[] responseData = System.Text.Encoding.ASCII.GetBytes(send);
-            stream.Write(responseData, 0, responseData.Length);
-
-            // request server Ips
-            send = "\\list\\\\gamename\\" + GameName + "\\final\\";
-            byte[] responseData2 = System.Text.Encoding.ASCII.GetBytes(send);
-            stream.Write(responseData2, 0, responseData2.Length);
-
-            // Retrieve all the ips on the server as a string.
-            Byte[] bytes2 = new Byte[1000000]; // server IP's recieved here (As string)
-            // The list can arrive in pieces: read until it ends in \final\ or the server closes.
-            string responseString = "";
-            int length = 0;
-            int read;
-            do
+            try
             {
-                read = stream.Read(bytes2, length, bytes2.Length - length);
-                responseString += System.Text.Encoding.ASCII.GetString(bytes2, length, read);
-                length += read;
+                NetworkStream stream = client.GetStream();
+
+                // Challenge Recieved from server
+                byte[] bytes = new byte[client.ReceiveBufferSize];
+                // A single Read is assumed to hold the whole challenge; the first 15 characters are
+                // then dropped after trimming.
+                stream.Read(bytes, 0, (int)client.ReceiveBufferSize);
+                string returndata = System.Text.Encoding.Default.GetString(bytes);
+                returndata = returndata.Trim();
+                returndata = returndata.Remove(0, 15);
+                returndata = returndata.Trim();
+
+                // Authentication key is Generated (Case sensitive)
+                string validate = "";
+                validate = Mohlist.createChallengeResponse(returndata, GameKey, 0);
+                Console.WriteLine("Authentication key: " + validate);
+
+                // The validate string comes from the challenge and game key and is case sensitive; it
+                // must be sent before the list request.
+                string send = "\\gamename\\" + GameName + "\\location\\0\\validate\\" + validate + "\\final\\";
+
+                byte[] responseData = System.Text.Encoding.ASCII.GetBytes(send);
+                stream.Write(responseData, 0, responseData.Length);
+
+                // request server Ips
+                send = "\\list\\\\gamename\\" + GameName + "\\final\\";
+                byte[] responseData2 = System.Text.Encoding.ASCII.GetBytes(send);
+                stream.Write(responseData2, 0, responseData2.Length);
+
+                // Retrieve all the ips on the server as a string.
+                Byte[] bytes2 = new Byte[1000000]; // server IP's recieved here (As string)
+                // The list can arrive in pieces: read until it ends in \final\ or the server closes.
+                string responseString = "";
+                int length = 0;
+                int read;
+                do
+                {
+                    read = stream.Read(bytes2, length, bytes2.Length - length);
+                    responseString += System.Text.Encoding.ASCII.GetString(bytes2, length, read);
+                    length += read;
+                }
+                while (read > 0 && !responseString.EndsWith("\\final\\"));
+
+                // Splits the gamespy message into an array
+                string[] split = responseString.Split('\\');
+                return split;
             }
-            while (read > 0 && !responseString.EndsWith("\\final\\"));
-
-            // Splits the gamespy message into an array
-            string[] split = responseString.Split('\\');
-            client.Close();
-
-            return split;
+            finally
+            {
+                client.Close();
+            }
         }
     }
 }
