@@ -121,6 +121,7 @@ namespace CustomSpy_ASEXfire
 				return "";
 			
 			string path = Registry.GetValue(sk1.Name, "CurrentProfile", "").ToString();
+			sk1.Close();
 			char[] delimiterChars = {'\\'};
 			string[] p = path.Split(delimiterChars);
 			string spath = "";
@@ -146,6 +147,7 @@ namespace CustomSpy_ASEXfire
 				RegistryKey sk1 = rkey.OpenSubKey("Software\\Xfire");
 
 				path = Registry.GetValue(sk1.Name, "", "").ToString();
+				sk1.Close();
 			}
 			catch (Exception erro)
 			{

@@ -104,6 +104,7 @@ namespace CustomSpy_ASEXfire
                 return "";
             }
             tempstr = Microsoft.Win32.Registry.GetValue(ASEKey.Name, "CurrentProfile", "").ToString();
+            ASEKey.Close();
             char[] parse2 = {'\\' };
             string[] spltArray2 = tempstr.Split(parse2);
             string newtemp = "";
@@ -129,6 +130,7 @@ namespace CustomSpy_ASEXfire
             {
                 RegistryKey ASEKey = rkey.OpenSubKey("Software\\Xfire");
                 tempstr = Microsoft.Win32.Registry.GetValue(ASEKey.Name, "", "").ToString();
+                ASEKey.Close();
                 
             }
             catch (Exception ex)
