@@ -234,6 +234,8 @@ namespace gif_downloader
         public static MapFile RequestMap(string xmlURL)
         {
             MapFile NewMap = new MapFile();
+            // No answer names no file, as an unknown map does, so no empty name is queued.
+            NewMap.FileName = "";
             try
             {
                 WebRequest myRequest = WebRequest.Create(xmlURL);
