@@ -518,8 +518,9 @@ namespace GetStatus
 				response = response.Replace("\n", "\r\n");
 				tbRconResponse.AppendText("(" + xtime + ") Server: " + response + "\r\n");
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 		}
 

@@ -78,9 +78,9 @@ namespace GetStatus
                     Application.Run(new Form1());
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
     }
