@@ -60,8 +60,6 @@ namespace gif_downloader
 					timedOut = false;
 				}
 
-				s.Close();
-
 				if (timedOut) 
 				{
 					response = Encoding.ASCII.GetString(reply, 0, length);
@@ -120,7 +118,6 @@ namespace gif_downloader
                     System.Console.Out.WriteLine("TimeOut");
                     timedOut = false;
                 }
-                s.Close();
                 if (timedOut) 
                 {
                     response = Encoding.ASCII.GetString(reply, 0, length);

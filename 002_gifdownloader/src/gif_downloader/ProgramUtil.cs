@@ -85,7 +85,6 @@ namespace gif_downloader
                 }
                 latest.Changes = ChangeLog;
                 reader.Close();
-                response.Close();
             }
             catch { }
             finally
