@@ -30,7 +30,7 @@ namespace AppUpdate
                 }
                 String[] ParsedIP = MasterList.SplitServerPort(ServIP);
                 ServIP = ParsedIP[0];
-                ServPort = ServPort = int.Parse(ParsedIP[1]);
+                ServPort = int.Parse(ParsedIP[1]);
 
             }
             catch { }

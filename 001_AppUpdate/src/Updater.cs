@@ -163,8 +163,8 @@ namespace AppUpdate
                         XmlNode File = FileList.Item(j);
                         if (File != null)
                         {
-                            NewFile.Name = File.Attributes.Item(0).Value.ToString();
-                            NewFile.Version = File.Attributes.Item(1).Value.ToString();
+                            NewFile.Name = File.Attributes.Item(0).Value;
+                            NewFile.Version = File.Attributes.Item(1).Value;
                             if (NodeName != "MainFolder")
                             {
                                 NewFile.Folder = NodeName;

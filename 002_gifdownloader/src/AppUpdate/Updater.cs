@@ -114,8 +114,8 @@ namespace AppUpdate
                         XmlNode node1 = XmlFileList.Item(i);
                         if (node1 != null)
                         {
-                            afile.Name = node1.Attributes.Item(0).Value.ToString();
-                            afile.Version = node1.Attributes.Item(1).Value.ToString();
+                            afile.Name = node1.Attributes.Item(0).Value;
+                            afile.Version = node1.Attributes.Item(1).Value;
                             if (Currentfolder != "MainFolder")
                             {
                                afile.Folder = Currentfolder;

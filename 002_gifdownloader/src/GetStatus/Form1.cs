@@ -724,7 +724,6 @@ namespace GetStatus
 				int pListNum=0; 
 				foreach(object o in playerList)
 				{	
-					Player y=(Player) o;
 					pListNum++;			
 				}
 				// Example: three parsed players and Maxclients "16" give "3/16".

@@ -426,7 +426,7 @@ namespace GetStatus
 			MohServer moh = new MohServer();
 
 			for (int i = 0; i < splitted.Length; i += 1) {
-				string s = (string)splitted[i];
+				string s = splitted[i];
 
 				if (s.Trim() != "")
 				{

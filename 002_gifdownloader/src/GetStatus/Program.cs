@@ -33,7 +33,7 @@ namespace GetStatus
                 // [1] throws; the catch leaves port 0 so the browser form opens.
                 string[] servparts = gif_downloader.MasterList.SplitServerPort(globalIP);
                 globalIP = servparts[0];
-                globalPort = int.Parse(servparts[1]); ;
+                globalPort = int.Parse(servparts[1]);
             }
             catch
             {

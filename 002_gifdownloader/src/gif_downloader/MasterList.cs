@@ -207,7 +207,7 @@ namespace gif_downloader
                 byte[] bytes = new byte[client.ReceiveBufferSize];
                 // A single Read is assumed to hold the whole challenge; the first 15 characters are
                 // then dropped after trimming.
-                stream.Read(bytes, 0, (int)client.ReceiveBufferSize);
+                stream.Read(bytes, 0, client.ReceiveBufferSize);
                 string returndata = System.Text.Encoding.Default.GetString(bytes);
                 returndata = returndata.Trim();
                 returndata = returndata.Remove(0, 15);
