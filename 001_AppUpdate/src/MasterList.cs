@@ -6,10 +6,7 @@ namespace AppUpdate
     {
         public static String[] SplitServerPort(String ServIP)
         {
-            String[] Parsed;
-            Parsed = ServIP.Split(':');
-
-            return Parsed;
+            return ServIP.Split(':');
         }
     }
 }

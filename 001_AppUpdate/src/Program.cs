@@ -58,9 +58,7 @@ namespace AppUpdate
             {
                 return "";
             }
-            String CurrentInstallationPath = Microsoft.Win32.Registry.GetValue(key.Name, "basepath", "").ToString();
-
-            return CurrentInstallationPath;
+            return Microsoft.Win32.Registry.GetValue(key.Name, "basepath", "").ToString();
         }
     }
 }

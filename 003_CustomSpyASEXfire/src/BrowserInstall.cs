@@ -128,10 +128,9 @@ namespace CustomSpy_ASEXfire
 
 			for (int num = 0; num < p.Length; num++)
 			{
-				string y = p[num];
 				if(num + 1 != p.Length)
 				{
-					spath += y;
+					spath += p[num];
 					if(num + 2 != p.Length)
 						spath += "\\";
 				}

@@ -207,8 +207,7 @@ namespace GetStatus
 				{
 					string response = ServerManager.sendCommand(tbIP.Text.Trim(), port);
 					string xtime = System.DateTime.Now.Hour.ToString() + ":" + System.DateTime.Now.Minute.ToString() + ":" + System.DateTime.Now.Second.ToString();					
-					string mtime = ServerManager.CleanResponse(response);
-					tbResponse.AppendText("(" + xtime + ") Server: " + mtime + "\r\n");
+					tbResponse.AppendText("(" + xtime + ") Server: " + ServerManager.CleanResponse(response) + "\r\n");
 					// The same raw response feeds ParsePlayers and ParseInfo; the map rotation
 					// comes from ParseInfo's Maplist field.
 					ArrayList pList = ServerManager.ParsePlayers(response);
@@ -335,8 +334,7 @@ namespace GetStatus
 				
 			string response = ServerManager.sendCommand(tbIP.Text.Trim(), port);
 			string xtime = System.DateTime.Now.Hour.ToString() + ":" + System.DateTime.Now.Minute.ToString() + ":" + System.DateTime.Now.Second.ToString();					
-			string mtime = ServerManager.CleanResponse(response);
-			tbResponse.AppendText("(" + xtime + ") Server: " + mtime + "\r\n");
+			tbResponse.AppendText("(" + xtime + ") Server: " + ServerManager.CleanResponse(response) + "\r\n");
 			ArrayList pList = ServerManager.ParsePlayers(response);
 			lbPlayers.Items.Clear();
 			foreach(Player p in pList)
@@ -497,7 +495,6 @@ namespace GetStatus
 				gif_downloader.ProgramUtil.Playsound("ok");
 				string command = tbCommand.Text;
 				command = command.Trim();
-				string password = tbRconPass.Text;
 				string ip = tbRconIP.Text.Trim();
 				int port = System.Convert.ToInt32(tbRconPort.Text.Trim());
 				
@@ -510,7 +507,6 @@ namespace GetStatus
 				tbRconResponse.AppendText("(" + time + ") Client: " + command + "\r\n");
 			
 				string response;
-				// The password sent is the trimmed box text, not the password variable above.
 				response = RconManager.sendCommand(command, tbRconPass.Text.Trim() ,ip, System.Convert.ToInt32(tbRconPort.Text.Trim()));
 				
 				string xtime = System.DateTime.Now.Hour.ToString() + ":" + System.DateTime.Now.Minute.ToString() + ":" + System.DateTime.Now.Second.ToString();
@@ -534,8 +530,6 @@ namespace GetStatus
 				if(gif_downloader.PingServer.ServerExists(tbRconIP.Text.Trim()))
 				{
 					string response = ServerManager.sendCommand(tbRconIP.Text.Trim(), port);
-					string mtime = ServerManager.CleanResponse(response);
-					
 					ArrayList pList = ServerManager.ParsePlayers(response);
 					lbRconPlayers.Items.Clear();
 					foreach(Player p in pList)
@@ -877,8 +871,7 @@ namespace GetStatus
 				
 			string response = ServerManager.sendCommand(tbIP.Text.Trim(), port);
 			string xtime = System.DateTime.Now.Hour.ToString() + ":" + System.DateTime.Now.Minute.ToString() + ":" + System.DateTime.Now.Second.ToString();					
-			string mtime = ServerManager.CleanResponse(response);
-			tbResponse.AppendText("(" + xtime + ") Server: " + mtime + "\r\n");
+			tbResponse.AppendText("(" + xtime + ") Server: " + ServerManager.CleanResponse(response) + "\r\n");
 			ArrayList pList = ServerManager.ParsePlayers(response);
 			lbPlayers.Items.Clear();
 			foreach(Player p in pList)
@@ -1127,8 +1120,7 @@ namespace GetStatus
 						socket.Close();
 						socket = null;
 						GC.Collect();
-						string reply = response;
-						AddServer(reply, theirObject.ip);
+						AddServer(response, theirObject.ip);
 					} else
 					{
 						// A zero-byte reply adds nothing; the server simply does not appear.

@@ -59,10 +59,8 @@ namespace GetStatus
 		{
 			//split it up baby
 			char[] splitter = { '\n' };
-			string rep = response;
-
 			ArrayList players = new ArrayList();
-			string[] blah = rep.Split(splitter);
+			string[] blah = response.Split(splitter);
 			int count = 0;
 
 			foreach (string stuff in blah)
@@ -111,9 +109,7 @@ namespace GetStatus
 		public static Server_Info ParseInfo(string response)
 		{//parse the info string
 			char[] splitter = { '\\' };
-			string rep = response;
-
-			string[] splitted = rep.Split(splitter);
+			string[] splitted = response.Split(splitter);
 			Server_Info server = new Server_Info();
 
 			int sm = 0;
@@ -317,9 +313,7 @@ namespace GetStatus
 		{
 			//parse the info string
 			char[] splitter = { '\\' };
-			string rep = response;
-
-			string[] splitted = rep.Split(splitter);
+			string[] splitted = response.Split(splitter);
 
 			ServerStatus server = new ServerStatus();
 

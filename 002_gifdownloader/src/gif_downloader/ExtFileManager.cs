@@ -135,12 +135,11 @@ namespace gif_downloader
 
 		public static string url_filename(string fileURL)
 		{
-			string url = fileURL;
 			string[] url_split;
 			int length;
 			string filename;
 
-			url_split = url.Split('/');
+			url_split = fileURL.Split('/');
 			// With no slash this returns the whole string; a trailing slash gives an empty name.
 			length = url_split.Length - 1;
 			filename = url_split[length];
@@ -150,9 +149,7 @@ namespace gif_downloader
 		public static string url_rooturl(string fileURL)
 		{
 			string filename = url_filename(fileURL);
-			string rooturl = fileURL.Substring(0, fileURL.Length - filename.Length);
-			
-			return rooturl;
+			return fileURL.Substring(0, fileURL.Length - filename.Length);
 		}
 	}
 }

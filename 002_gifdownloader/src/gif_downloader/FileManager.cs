@@ -189,8 +189,7 @@ namespace gif_downloader
             }
             else
             {
-                string tempstr = MapName;
-                string[] spltArray2 = tempstr.Split(splitter);
+                string[] spltArray2 = MapName.Split(splitter);
                 int tempnum = 0;
                 string newtemp = "";
                 foreach (string elecount in spltArray2)
@@ -222,8 +221,7 @@ namespace gif_downloader
         }
         public static string GetFileName(string map)
         {
-                string filename = GetFastFileName(map);
-            return filename;
+            return GetFastFileName(map);
         }
         public static string GetFastFileName(string map)
         {

@@ -125,10 +125,8 @@ namespace gif_downloader
         /// </summary>
         public static string[] SplitServerPort(string ServIP)
         {
-            string input = ServIP;
             char[] seps = { ':' };
-            string[] checking = input.Split(seps);
-            return checking;
+            return ServIP.Split(seps);
         }
         public static bool InFavorites(string ip, string port)
         {
@@ -148,9 +146,8 @@ namespace gif_downloader
         }
         public static GetStatus.Server GetServerClass(string serverIP)
         {
-            string input = serverIP;
             char[] seps = { ':' };
-            string[] split = input.Split(seps);
+            string[] split = serverIP.Split(seps);
             // Parse the Serv IP
             GetStatus.Server blah = new GetStatus.Server();
 

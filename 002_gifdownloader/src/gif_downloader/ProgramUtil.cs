@@ -28,8 +28,7 @@ namespace gif_downloader
             {
                 return "";
             }
-            String MOHPath = Microsoft.Win32.Registry.GetValue(mohpath.Name, "basepath", "").ToString();
-            return MOHPath;
+            return Microsoft.Win32.Registry.GetValue(mohpath.Name, "basepath", "").ToString();
         }
         /// <summary>
         /// Fetches the remote settings file and, when it names a version, shows a message whenever
