@@ -23,7 +23,7 @@ namespace AppUpdate
             Int32 Received = 0;
 
             Stream stream = null;
-            Stream fullCount = null;
+            Stream fileStream = null;
             WebResponse rs = null;
 
             try
@@ -44,13 +44,13 @@ namespace AppUpdate
                     if (rs != null)
                     {
                         stream = rs.GetResponseStream();
-                        fullCount = File.Create(fullPath + ".part");
+                        fileStream = File.Create(fullPath + ".part");
                         int bytesSize = 0;
                         Byte[] downBuffer = new byte[1024];
 
                         while ((bytesSize = stream.Read(downBuffer, 0, downBuffer.Length)) > 0)
                         {
-                            fullCount.Write(downBuffer, 0, bytesSize);
+                            fileStream.Write(downBuffer, 0, bytesSize);
                             Received += bytesSize;
                         }
                         // Only a whole file replaces the installed one. Mono ends a body that
@@ -59,7 +59,7 @@ namespace AppUpdate
                         {
                             throw new IOException("The download of " + download + " broke off.");
                         }
-                        fullCount.Close();
+                        fileStream.Close();
                         File.Delete(fullPath);
                         File.Move(fullPath + ".part", fullPath);
                     }
@@ -74,9 +74,9 @@ namespace AppUpdate
             {
                 if (rs != null) rs.Close();
                 if (stream != null) stream.Close();
-                if (fullCount != null)
+                if (fileStream != null)
                 {
-                    fullCount.Close();
+                    fileStream.Close();
                     File.Delete(fullPath + ".part");
                 }
             }

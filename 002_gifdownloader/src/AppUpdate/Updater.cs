@@ -25,15 +25,15 @@ namespace AppUpdate
 
             string fileName = download;
             string path = null;
-            string _TempDir = Application.StartupPath + "\\" + fileName + ".part";
+            string _TempFile = Application.StartupPath + "\\" + fileName + ".part";
 
             string moveTo = _Currentdir + fileName;
             //Download from server, then delete the file, so a failed download keeps it
             WebClient Client2 = new WebClient();
             path = _UpdateServer + fileName;
             Uri Uri2 = new Uri(path);
-            Client2.DownloadFile(Uri2, _TempDir);
-            gif_downloader.FileManager.CheckWhole(Client2, _TempDir);
+            Client2.DownloadFile(Uri2, _TempFile);
+            gif_downloader.FileManager.CheckWhole(Client2, _TempFile);
             //Delete the file
             DirectoryInfo di = new DirectoryInfo(_Currentdir);
             FileInfo[] fi = di.GetFiles();
@@ -45,7 +45,7 @@ namespace AppUpdate
                     break;
                 }
             }
-            Directory.Move(_TempDir, moveTo);
+            Directory.Move(_TempFile, moveTo);
             }catch{}
         }
         private static bool IsPlainFileName(string name)
@@ -102,8 +102,8 @@ namespace AppUpdate
                     myResponse.Close();
                 }
 
-                XmlNodeList stuffnodes = xmldoc.SelectNodes("Main/Application");
-                XmlNodeList ServNodeList = stuffnodes.Item(0).ChildNodes;
+                XmlNodeList applicationNodes = xmldoc.SelectNodes("Main/Application");
+                XmlNodeList ServNodeList = applicationNodes.Item(0).ChildNodes;
                 for (int j = 0; j < ServNodeList.Count; j++)
                 {
                     string Currentfolder = ServNodeList.Item(j).Name;

@@ -128,9 +128,9 @@ namespace CustomSpy_ASEXfire
             string tempstr="";
             try
             {
-                RegistryKey ASEKey = rkey.OpenSubKey("Software\\Xfire");
-                tempstr = Microsoft.Win32.Registry.GetValue(ASEKey.Name, "", "").ToString();
-                ASEKey.Close();
+                RegistryKey XfireKey = rkey.OpenSubKey("Software\\Xfire");
+                tempstr = Microsoft.Win32.Registry.GetValue(XfireKey.Name, "", "").ToString();
+                XfireKey.Close();
                 
             }
             catch (Exception ex)

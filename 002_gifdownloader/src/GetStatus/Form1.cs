@@ -1109,12 +1109,12 @@ namespace GetStatus
 					ServerRequestObject theirObject;
 					theirObject = (ServerRequestObject) asyncResult.AsyncState;
 					Socket socket = theirObject.socket;
-					int endPoint = socket.EndReceive(asyncResult);
+					int bytesRead = socket.EndReceive(asyncResult);
 					string response = "";
-					if(endPoint > 0)
+					if(bytesRead > 0)
 					{
-						// Only the endPoint bytes received are decoded.
-						response = Encoding.ASCII.GetString(theirObject.bData, 0, endPoint);
+						// Only the bytes received are decoded.
+						response = Encoding.ASCII.GetString(theirObject.bData, 0, bytesRead);
 						// The socket is closed before AddServer, which blocks in Invoke until the
 						// UI thread has handled the reply.
 						socket.Close();

@@ -60,18 +60,18 @@ namespace GetStatus
 			//split it up baby
 			char[] splitter = { '\n' };
 			ArrayList players = new ArrayList();
-			string[] blah = response.Split(splitter);
+			string[] pieces = response.Split(splitter);
 			int count = 0;
 
-			foreach (string stuff in blah)
+			foreach (string piece in pieces)
 			{
 				count++;
 
 				//no header
-				if (count > 2 && stuff.Trim() != "")
+				if (count > 2 && piece.Trim() != "")
 				{
 					Player p = new Player();
-					p.Info = stuff;
+					p.Info = piece;
 					players.Add(p);
 				}
 			}
@@ -87,14 +87,14 @@ namespace GetStatus
 		{
 			char[] splitter = { ' ' };
 			ArrayList maplists = new ArrayList();
-			string[] blah = maplist.Split(splitter);
+			string[] pieces = maplist.Split(splitter);
 
-			foreach (string stuff in blah)
+			foreach (string piece in pieces)
 			{
 
-				if (stuff.Trim() != "")
+				if (piece.Trim() != "")
 				{
-					maplists.Add(stuff);
+					maplists.Add(piece);
 				}
 			}
 

@@ -23,7 +23,7 @@ namespace gif_downloader
                 return;
             }
             string path = null;
-            string _TempDir = ProgramUtil.MOHPath() + "\\" + fileName;
+            string _TempFile = ProgramUtil.MOHPath() + "\\" + fileName;
 
             string moveTo = _Currentdir + fileName;
 
@@ -31,10 +31,10 @@ namespace gif_downloader
             WebClient Client2 = new WebClient();
             path = _UpdateServer + fileName;
             Uri Uri2 = new Uri(path);
-            Client2.DownloadFile(Uri2, _TempDir);
-            CheckWhole(Client2, _TempDir);
+            Client2.DownloadFile(Uri2, _TempFile);
+            CheckWhole(Client2, _TempFile);
             
-            Directory.Move(_TempDir, moveTo);
+            Directory.Move(_TempFile, moveTo);
             }catch{}
         }
         public static void DownloadAsych(string download)
@@ -49,7 +49,7 @@ namespace gif_downloader
                     return;
                 }
                 string path = null;
-                string _TempDir = ProgramUtil.MOHPath() + "\\" + fileName;
+                string _TempFile = ProgramUtil.MOHPath() + "\\" + fileName;
 
                 string moveTo = _Currentdir + fileName;
 
@@ -62,11 +62,11 @@ namespace gif_downloader
                 {
                     if (args.Error == null && !args.Cancelled)
                     {
-                        try { CheckWhole(Client, _TempDir); Directory.Move(_TempDir, moveTo); }
+                        try { CheckWhole(Client, _TempFile); Directory.Move(_TempFile, moveTo); }
                         catch { }
                     }
                 };
-                Client.DownloadFileAsync(Uri, _TempDir);
+                Client.DownloadFileAsync(Uri, _TempFile);
             }
             catch { }
         }

@@ -38,7 +38,7 @@ namespace gif_downloader
 			
 				int count = 0;
 				int length = 0;
-				bool timedOut = true;
+				bool inTime = true;
 				bool received = false;
 
 				do
@@ -57,10 +57,10 @@ namespace gif_downloader
 				if (!received)
 				{
 					System.Console.Out.WriteLine("TimeOut");
-					timedOut = false;
+					inTime = false;
 				}
 
-				if (timedOut) 
+				if (inTime) 
 				{
 					response = Encoding.ASCII.GetString(reply, 0, length);
 				}
@@ -98,7 +98,7 @@ namespace gif_downloader
                 s.DontFragment = true;
                 int count = 0;
                 int length = 0;
-                bool timedOut = true;
+                bool inTime = true;
                 bool received = false;
                 do
                 {
@@ -116,9 +116,9 @@ namespace gif_downloader
                 if (!received)
                 {
                     System.Console.Out.WriteLine("TimeOut");
-                    timedOut = false;
+                    inTime = false;
                 }
-                if (timedOut) 
+                if (inTime) 
                 {
                     response = Encoding.ASCII.GetString(reply, 0, length);
                 }

@@ -149,7 +149,7 @@ namespace gif_downloader
             char[] seps = { ':' };
             string[] split = serverIP.Split(seps);
             // Parse the Serv IP
-            GetStatus.Server blah = new GetStatus.Server();
+            GetStatus.Server server = new GetStatus.Server();
 
             int count = 0;
             foreach (string s in split)
@@ -159,36 +159,36 @@ namespace gif_downloader
                 // and Port "2".
                 if (count % 2 != 0)
                 {
-                    blah.IP = s;
+                    server.IP = s;
                 }
                 else
                 {
-                    blah.Port = s;
+                    server.Port = s;
                 }
             }
-            return blah;
+            return server;
         }
         public static ArrayList GetServerList()
         {
             // An unreachable master gives an empty list, as the other lists here do, so the
             // browser still opens and its query threads don't die.
-            string[] stuff = new string[0];
+            string[] fields = new string[0];
             try
             {
-                stuff = gsmsalg.Mohlist.MohServers();
+                fields = gsmsalg.Mohlist.MohServers();
             }
             catch
             {
             }
             ArrayList serverlist = new ArrayList();
-            foreach (string s in stuff)
+            foreach (string s in fields)
             {
                 // Drops the empty fields and the "ip" header field left by splitting the master
                 // list text.
                 if (s != "" && s != "ip")
                 {
-                    GetStatus.Server blah = GetServerClass(s);
-                    serverlist.Add(blah);
+                    GetStatus.Server server = GetServerClass(s);
+                    serverlist.Add(server);
                 }
             }
             return serverlist;

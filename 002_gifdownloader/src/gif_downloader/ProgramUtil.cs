@@ -104,7 +104,7 @@ namespace gif_downloader
         public static AppSettings appset()
         {
             string appset;
-            AppSettings appsetstuff = new AppSettings();
+            AppSettings settings = new AppSettings();
             try
             {
                 var sr = new StreamReader(MOHPath() + "\\Data\\appsettings.txt");
@@ -117,7 +117,7 @@ namespace gif_downloader
                     {
                         string[] version1 = appset.Split('/');
                         string version = version1[1];
-                        appsetstuff.Version = version;
+                        settings.Version = version;
                         Console.WriteLine("Version: " + version);
                     }
                     
@@ -131,7 +131,7 @@ namespace gif_downloader
             {
                 
             }
-            return appsetstuff;
+            return settings;
         }
     }
     class AppSettings
