@@ -33,7 +33,7 @@ namespace CustomSpy.Tests
             {
                 File.Copy(file, Path.Combine(Install, Path.GetFileName(file)));
             }
-            foreach (string file in Directory.GetFiles(Path.Combine(Root, "002_gifdownloader", "Sounds")))
+            foreach (string file in Directory.GetFiles(Path.Combine(Root, "gifdownloader", "Sounds")))
             {
                 File.Copy(file, Path.Combine(Install, "Sounds", Path.GetFileName(file)));
             }
@@ -73,7 +73,7 @@ namespace CustomSpy.Tests
         /// </summary>
         public static void SetUpdated(bool updated)
         {
-            string from = updated ? Path.Combine(Root, "stubs", "web", "mohfiles", "update") : Path.Combine(Root, "002_gifdownloader", "Data");
+            string from = updated ? Path.Combine(Root, "stubs", "web", "mohfiles", "update") : Path.Combine(Root, "gifdownloader", "Data");
             foreach (string name in new string[] { "appversion.xml", "appsettings.txt" })
             {
                 File.Copy(Path.Combine(from, name), Path.Combine(Install, "Data", name), true);
