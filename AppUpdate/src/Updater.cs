@@ -104,10 +104,10 @@ namespace AppUpdate
         {
             string VersionUri = Program.MOHPath(Microsoft.Win32.Registry.CurrentUser) + "\\Data\\appversion.xml";
             ArrayList CurrentResults = GetFilesList(VersionUri);
-            string OldAppXML = @"http://www.update-host.example/mohfiles/update/appversion.xml";
-            ArrayList OldAppList= ( GetFilesList(OldAppXML));
+            string LatestAppXML = @"http://www.update-host.example/mohfiles/update/appversion.xml";
+            ArrayList LatestAppList= GetFilesList(LatestAppXML);
             ArrayList ToUpdate = new ArrayList();
-            foreach (AppFile af in OldAppList)
+            foreach (AppFile af in LatestAppList)
             {
                 foreach (AppFile r in CurrentResults)
             {

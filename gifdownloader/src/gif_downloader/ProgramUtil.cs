@@ -22,8 +22,8 @@ namespace gif_downloader
         public static string MOHPath()
         {
             // Reads basepath from the current user's hive; "" if the subkey or value is absent.
-            RegistryKey lm = Microsoft.Win32.Registry.CurrentUser;
-            RegistryKey mohpath = lm.OpenSubKey("Software\\2015\\MOHAA");
+            RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
+            RegistryKey mohpath = currentUser.OpenSubKey("Software\\2015\\MOHAA");
             if (mohpath == null)
             {
                 return "";
